@@ -131,6 +131,8 @@ namespace torneTec.PlatformObjects
 		public DS1005Platform() : base()
 		{
 			this.m_assignmentController = new DS1005AssignmentController(this);
+			// Hands the property changes that the base reports on to the subscribers of DS1005PropertyChanged.
+			this.PropertyChanged += (sender, e) => DS1005PropertyChanged?.Invoke(this, e);
 		}
 		#endregion
 
