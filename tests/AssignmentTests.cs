@@ -94,13 +94,15 @@ namespace DS1005.Tests
         }
 
         [Fact]
-        public void AssignablePlatformHasNoAssignment()
+        public void AssignablePlatformHasNoAssignmentOrGeneralSettings()
         {
             var platform = Host.Platform();
             platform.IsAssignablePlatform = true;
 
             Assert.Null(platform.Assignment);
             Assert.Throws<COMException>(() => ((IPmDS1005Platform)platform).Assignment);
+            Assert.Null(platform.GeneralSettings);
+            Assert.Throws<COMException>(() => ((IPmDS1005Platform)platform).GeneralSettings);
         }
     }
 }
