@@ -586,6 +586,15 @@ namespace torneTec.PlatformObjects
 						m_RealTimeApplication.UpdateGridProperty("Name");
 					}
 					break;
+				case "FlashEPROMSize":
+				case "GlobalRAMSize":
+				case "L2CachSize":
+					// The three memory sizes are shown together, so a change of one refreshes all of them.
+					if (m_memoryInfo != null)
+					{
+						m_memoryInfo.UpdateGUI();
+					}
+					break;
 				case "LoadedApplicationDate":
 					if (m_RealTimeApplication != null)
 					{
