@@ -44,7 +44,6 @@ namespace torneTec.InterfaceDefinitions.PlatformManagement
     public enum WizardPurpose
     {
         WizardNew,
-        WizardModify,
         WizardArtificial,
     }
 
