@@ -302,18 +302,18 @@ namespace torneTec.PlatformObjects
                 StringComparer comp = StringComparer.OrdinalIgnoreCase;
                 if (comp.Compare(sValues[1], "GByte") == 0)
                 {
-                    // 1 GByte gives 1073741824, and larger counts exceed int's range. In an
-                    // unchecked context the multiplication wraps instead of throwing.
-                    iVal = iVal * 1024 * 1024 * 1024;
+                    // 1 GByte gives 1073741824. Larger counts exceed int's range, so the checked
+                    // multiplication throws and the caller reports the invalid-value error.
+                    iVal = checked(iVal * 1024 * 1024 * 1024);
                 }
                 else if (comp.Compare(sValues[1], "MByte") == 0)
                 {
                     // Example: "16 MByte" gives 16 * 1024 * 1024 = 16777216 bytes.
-                    iVal = iVal * 1024 * 1024;
+                    iVal = checked(iVal * 1024 * 1024);
                 }
                 else if (comp.Compare(sValues[1], "KByte") == 0)
                 {
-                    iVal = iVal * 1024;
+                    iVal = checked(iVal * 1024);
                 }
                 else
                 {

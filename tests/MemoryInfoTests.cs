@@ -36,6 +36,12 @@ namespace DS1005.Tests
             Assert.Equal(CommonResources.IDS_EXCEPT_PROP_NOT_READABLE_WHILE_DISCONNECTED, disconnected.Message);
             Assert.Equal(CommonResources.IDS_EXCEPT_PROP_INVALID_INTERNAL_VALUE, invalid.Message);
             Assert.Throws<COMException>(() => script.L2CacheSize);
+
+            var large = Host.Platform(("FlashEPROMSize", "2 GByte"), ("GlobalRAMSize", "2048 MByte"));
+            large.Connect();
+            IPmDS1005MemoryInfo largeScript = ((IPmDS1005Platform)large).MemoryInfo;
+            Assert.Throws<COMException>(() => largeScript.FlashEPROMSize);
+            Assert.Throws<COMException>(() => largeScript.GlobalRAMSize);
         }
 
         [Fact]
