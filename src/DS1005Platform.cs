@@ -452,10 +452,10 @@ namespace torneTec.PlatformObjects
 			get
 			{
 				object objPlatformFactory = null;
-				var oStreamInterface = this.Device as ISubDeviceFactorySupport;
-				if (null != oStreamInterface)
+				var subDeviceFactorySupport = this.Device as ISubDeviceFactorySupport;
+				if (null != subDeviceFactorySupport)
 				{
-					oStreamInterface.GetSubDeviceFactory(out objPlatformFactory);
+					subDeviceFactorySupport.GetSubDeviceFactory(out objPlatformFactory);
 				}
 				else
 				{
@@ -1026,9 +1026,9 @@ namespace torneTec.PlatformObjects
 		{
 			// This reads the multicore flag. Only scripted callers are refused for multiprocessor
 			// members; UI calls still go through to the base Connect.
-			object s_objValue;
-			this.GetProperty(PlatformProperty.IsPartOfMulticoreSystem, out s_objValue);
-			bool bIsMulticoreFlagSet = (bool)s_objValue;
+			object objValue;
+			this.GetProperty(PlatformProperty.IsPartOfMulticoreSystem, out objValue);
+			bool bIsMulticoreFlagSet = (bool)objValue;
 			// The cast to bool assumes the property always yields a boxed bool, since a null value
 			// would throw here.
 			if (this.IsAutomated)
@@ -1053,9 +1053,9 @@ namespace torneTec.PlatformObjects
 		{
 			// Disconnect uses the same rule as Connect: it is refused only for automated callers
 			// on a multicore member.
-			object s_objValue;
-			this.GetProperty(PlatformProperty.IsPartOfMulticoreSystem, out s_objValue);
-			bool bIsMulticoreFlagSet = (bool)s_objValue;
+			object objValue;
+			this.GetProperty(PlatformProperty.IsPartOfMulticoreSystem, out objValue);
+			bool bIsMulticoreFlagSet = (bool)objValue;
 			if (this.IsAutomated)
 			{
 				if (bIsMulticoreFlagSet)
@@ -1213,11 +1213,11 @@ namespace torneTec.PlatformObjects
 		{
 			get
 			{
-				IDeviceProperties fsp = this.PoInternalInterfaces as IDeviceProperties;
-				if (null != fsp)
+				IDeviceProperties deviceProperties = this.PoInternalInterfaces as IDeviceProperties;
+				if (null != deviceProperties)
 				{
 					object objAppName;
-					fsp.GetProperty("ApplicationInFlash", out objAppName);
+					deviceProperties.GetProperty("ApplicationInFlash", out objAppName);
 					// The device reports "No Application loaded." as text when flash holds no
 					// application. That text is compared case-insensitively and mapped to an empty
 					// string, and a non-string value also gives an empty string.
@@ -1244,13 +1244,13 @@ namespace torneTec.PlatformObjects
 			{
 				//This property is for internal use only
 				List<IIOBoard> boards = new List<IIOBoard>();
-				var oStreamInterface = this.Device as ISubDeviceFactorySupport;
+				var subDeviceFactorySupport = this.Device as ISubDeviceFactorySupport;
 				object objPlatforms = null;
 				// A device without sub-device support, or a factory that is not IIOPlatforms,
 				// gives an empty list rather than null.
-				if (null != oStreamInterface)
+				if (null != subDeviceFactorySupport)
 				{
-					oStreamInterface.GetSubDeviceFactory(out objPlatforms);
+					subDeviceFactorySupport.GetSubDeviceFactory(out objPlatforms);
 				}
 
 				if (null != objPlatforms)
@@ -1333,9 +1333,9 @@ namespace torneTec.PlatformObjects
 			// information is left to the base class.
 			if (poInformation == PlatformInformation.IsPartOfMulticoreSystem)
 			{
-				object s_objValue;
-				this.GetProperty(PlatformProperty.IsPartOfMulticoreSystem, out s_objValue);
-				bool bIsMulticoreFlagSet = (bool)s_objValue;
+				object objValue;
+				this.GetProperty(PlatformProperty.IsPartOfMulticoreSystem, out objValue);
+				bool bIsMulticoreFlagSet = (bool)objValue;
 				return bIsMulticoreFlagSet;
 			}
 			#endregion
@@ -1358,9 +1358,9 @@ namespace torneTec.PlatformObjects
 			// class.
 			if (poInformation == PlatformInformation.IsPartOfMulticoreSystem)
 			{
-				object s_objValue;
-				this.GetProperty(PlatformProperty.IsPartOfMulticoreSystem, out s_objValue);
-				bool bIsMulticoreFlagSet = (bool)s_objValue;
+				object objValue;
+				this.GetProperty(PlatformProperty.IsPartOfMulticoreSystem, out objValue);
+				bool bIsMulticoreFlagSet = (bool)objValue;
 				oValue = bIsMulticoreFlagSet;
 			}
 			#endregion
