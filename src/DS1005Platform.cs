@@ -1396,7 +1396,7 @@ namespace torneTec.PlatformObjects
 				// The AutomationFlag scope makes NetClient read the device property even for a
 				// Standard connection. Without the flag, that case returns the default display
 				// text instead of an address.
-				using (var cwc = new AutomationFlag(true))
+				using (new AutomationFlag(true))
 					result = NetClient;
 				return result;
 			}
@@ -1411,7 +1411,7 @@ namespace torneTec.PlatformObjects
 					return m_STAInvoker.Call<InterfaceConnectionType>(delg);
 				}
 				InterfaceConnectionType result;
-				using (var cwc = new AutomationFlag(true))
+				using (new AutomationFlag(true))
 					result = ConnectionType;
 				return result;
 			}
@@ -1426,7 +1426,7 @@ namespace torneTec.PlatformObjects
 					return m_STAInvoker.Call<IPmDS1005MemoryInfo>(delg);
 				}
 				IPmDS1005MemoryInfo result;
-				using (var cwc = new AutomationFlag(true))
+				using (new AutomationFlag(true))
 					result = MemoryInfo;
 				return result;
 			}
@@ -1441,7 +1441,7 @@ namespace torneTec.PlatformObjects
 					return m_STAInvoker.Call<IPmDS1005GeneralSettings>(delg);
 				}
 				IPmDS1005GeneralSettings result;
-				using (var cwc = new AutomationFlag(true))
+				using (new AutomationFlag(true))
 					result = GeneralSettings;
 				return result;
 			}
@@ -1456,7 +1456,7 @@ namespace torneTec.PlatformObjects
 					return m_STAInvoker.Call<IPmDS1005BoardDetails>(delg);
 				}
 				IPmDS1005BoardDetails result;
-				using (var cwc = new AutomationFlag(true))
+				using (new AutomationFlag(true))
 					result = BoardDetails;
 				return result;
 			}
@@ -1471,7 +1471,7 @@ namespace torneTec.PlatformObjects
 					return m_STAInvoker.Call<IPmDS1005Assignment>(delg);
 				}
 				IPmDS1005Assignment result;
-				using (var cwc = new AutomationFlag(true))
+				using (new AutomationFlag(true))
 					result = Assignment;
 				return result;
 			}
@@ -1487,7 +1487,7 @@ namespace torneTec.PlatformObjects
 					return m_STAInvoker.Call<string>(delg);
 				}
 				string result;
-				using (var cwc = new AutomationFlag(true))
+				using (new AutomationFlag(true))
 					result = Name;
 				return result;
 			}
@@ -1502,7 +1502,7 @@ namespace torneTec.PlatformObjects
 					return m_STAInvoker.Call<string>(delg);
 				}
 				string result;
-				using (var cwc = new AutomationFlag(true))
+				using (new AutomationFlag(true))
 					result = DisplayName;
 				return result;
 			}
@@ -1517,7 +1517,7 @@ namespace torneTec.PlatformObjects
 					return m_STAInvoker.Call<string>(delg);
 				}
 				string result;
-				using (var cwc = new AutomationFlag(true))
+				using (new AutomationFlag(true))
 					result = UniqueName;
 				return result;
 			}
@@ -1532,7 +1532,7 @@ namespace torneTec.PlatformObjects
 					return m_STAInvoker.Call<bool>(delg);
 				}
 				bool result;
-				using (var cwc = new AutomationFlag(true))
+				using (new AutomationFlag(true))
 					result = IsAssignable;
 				return result;
 			}
@@ -1547,7 +1547,7 @@ namespace torneTec.PlatformObjects
 					return m_STAInvoker.Call<ConnectionState>(delg);
 				}
 				ConnectionState result;
-				using (var cwc = new AutomationFlag(true))
+				using (new AutomationFlag(true))
 					result = ConnectionState;
 				return result;
 			}
@@ -1562,7 +1562,7 @@ namespace torneTec.PlatformObjects
 					return m_STAInvoker.Call<Capabilities>(delg);
 				}
 				Capabilities result;
-				using (var cwc = new AutomationFlag(true))
+				using (new AutomationFlag(true))
 					result = Capabilities;
 				return result;
 			}
@@ -1577,7 +1577,7 @@ namespace torneTec.PlatformObjects
 					return m_STAInvoker.Call<PlatformType>(delg);
 				}
 				PlatformType result;
-				using (var cwc = new AutomationFlag(true))
+				using (new AutomationFlag(true))
 					result = Type;
 				return result;
 			}
@@ -1592,7 +1592,7 @@ namespace torneTec.PlatformObjects
 					return m_STAInvoker.Call<PlatformCalibrationState>(delg);
 				}
 				PlatformCalibrationState result;
-				using (var cwc = new AutomationFlag(true))
+				using (new AutomationFlag(true))
 					result = CalibrationState;
 				return result;
 			}
@@ -1607,7 +1607,7 @@ namespace torneTec.PlatformObjects
 					return m_STAInvoker.Call<PlatformProposedCalibrationState>(delg);
 				}
 				PlatformProposedCalibrationState result;
-				using (var cwc = new AutomationFlag(true))
+				using (new AutomationFlag(true))
 					result = ProposedCalibrationState;
 				return result;
 			}
@@ -1622,7 +1622,7 @@ namespace torneTec.PlatformObjects
 					return m_STAInvoker.Call<IPmInventoryInformation>(delg);
 				}
 				IPmInventoryInformation result;
-				using (var cwc = new AutomationFlag(true))
+				using (new AutomationFlag(true))
 					result = InventoryInformation;
 				return result;
 			}
@@ -1637,7 +1637,7 @@ namespace torneTec.PlatformObjects
 					return m_STAInvoker.Call<IPmIOPlatforms>(delg);
 				}
 				IPmIOPlatforms result;
-				using (var cwc = new AutomationFlag(true))
+				using (new AutomationFlag(true))
 					result = IOPlatforms;
 				return result;
 			}
@@ -1652,7 +1652,7 @@ namespace torneTec.PlatformObjects
 					return m_STAInvoker.Call<MeasurementState>(delg);
 				}
 				MeasurementState result;
-				using (var cwc = new AutomationFlag(true))
+				using (new AutomationFlag(true))
 					result = MeasurementState;
 				return result;
 			}
@@ -1667,7 +1667,7 @@ namespace torneTec.PlatformObjects
 					return m_STAInvoker.Call<IPmRealTimeApplication>(delg);
 				}
 				IPmRealTimeApplication result;
-				using (var cwc = new AutomationFlag(true))
+				using (new AutomationFlag(true))
 					result = RealTimeApplication;
 				return result;
 			}
@@ -1682,7 +1682,7 @@ namespace torneTec.PlatformObjects
 					return m_STAInvoker.Call<object>(delg);
 				}
 				object result;
-				using (var cwc = new AutomationFlag(true))
+				using (new AutomationFlag(true))
 					result = VariableDescriptions;
 				return result;
 			}
@@ -1697,7 +1697,7 @@ namespace torneTec.PlatformObjects
 					return m_STAInvoker.Call<object>(delg);
 				}
 				object result;
-				using (var cwc = new AutomationFlag(true))
+				using (new AutomationFlag(true))
 					result = ActiveVariableDescription;
 				return result;
 			}
@@ -1710,7 +1710,7 @@ namespace torneTec.PlatformObjects
 				return m_STAInvoker.Call<bool>(delg);
 			}
 			bool result;
-			using (var cwc = new AutomationFlag(true))
+			using (new AutomationFlag(true))
 				result = CanStartOnlineCalibration();
 			return result;
 		}
@@ -1722,7 +1722,7 @@ namespace torneTec.PlatformObjects
 				return m_STAInvoker.Call<bool>(delg);
 			}
 			bool result;
-			using (var cwc = new AutomationFlag(true))
+			using (new AutomationFlag(true))
 				result = CanStopOnlineCalibration();
 			return result;
 		}
@@ -1734,7 +1734,7 @@ namespace torneTec.PlatformObjects
 				m_STAInvoker.Call(delg);
 				return;
 			}
-			using (var cwc = new AutomationFlag(true))
+			using (new AutomationFlag(true))
 				StartOnlineCalibration();
 			return;
 		}
@@ -1746,7 +1746,7 @@ namespace torneTec.PlatformObjects
 				m_STAInvoker.Call(delg);
 				return;
 			}
-			using (var cwc = new AutomationFlag(true))
+			using (new AutomationFlag(true))
 				StopOnlineCalibration();
 			return;
 		}
@@ -1758,7 +1758,7 @@ namespace torneTec.PlatformObjects
 				m_STAInvoker.Call(delg, ApplicationFullPath);
 				return;
 			}
-			using (var cwc = new AutomationFlag(true))
+			using (new AutomationFlag(true))
 				LoadRealtimeApplication(ApplicationFullPath);
 			return;
 		}
@@ -1770,7 +1770,7 @@ namespace torneTec.PlatformObjects
 				m_STAInvoker.Call(delg);
 				return;
 			}
-			using (var cwc = new AutomationFlag(true))
+			using (new AutomationFlag(true))
 				StopRTP();
 			return;
 		}
@@ -1782,7 +1782,7 @@ namespace torneTec.PlatformObjects
 				return m_STAInvoker.Call<bool>(delg);
 			}
 			bool result;
-			using (var cwc = new AutomationFlag(true))
+			using (new AutomationFlag(true))
 				result = CanStartMeasurement();
 			return result;
 		}
@@ -1794,7 +1794,7 @@ namespace torneTec.PlatformObjects
 				return m_STAInvoker.Call<bool>(delg);
 			}
 			bool result;
-			using (var cwc = new AutomationFlag(true))
+			using (new AutomationFlag(true))
 				result = CanStopMeasurement();
 			return result;
 		}
@@ -1806,7 +1806,7 @@ namespace torneTec.PlatformObjects
 				m_STAInvoker.Call(delg);
 				return;
 			}
-			using (var cwc = new AutomationFlag(true))
+			using (new AutomationFlag(true))
 				StartMeasurement();
 			return;
 		}
@@ -1818,7 +1818,7 @@ namespace torneTec.PlatformObjects
 				m_STAInvoker.Call(delg);
 				return;
 			}
-			using (var cwc = new AutomationFlag(true))
+			using (new AutomationFlag(true))
 				StopMeasurement();
 			return;
 		}
@@ -1830,7 +1830,7 @@ namespace torneTec.PlatformObjects
 				m_STAInvoker.Call(delg);
 				return;
 			}
-			using (var cwc = new AutomationFlag(true))
+			using (new AutomationFlag(true))
 				Connect();
 			return;
 		}
@@ -1842,7 +1842,7 @@ namespace torneTec.PlatformObjects
 				m_STAInvoker.Call(delg);
 				return;
 			}
-			using (var cwc = new AutomationFlag(true))
+			using (new AutomationFlag(true))
 				Disconnect();
 			return;
 		}
@@ -1854,7 +1854,7 @@ namespace torneTec.PlatformObjects
 				m_STAInvoker.Call(delg);
 				return;
 			}
-			using (var cwc = new AutomationFlag(true))
+			using (new AutomationFlag(true))
 				ClearCompleteFlash();
 			return;
 		}
@@ -1866,7 +1866,7 @@ namespace torneTec.PlatformObjects
 				m_STAInvoker.Call(delg, ApplicationFullPath);
 				return;
 			}
-			using (var cwc = new AutomationFlag(true))
+			using (new AutomationFlag(true))
 				LoadRealTimeApplicationToFlash(ApplicationFullPath);
 			return;
 		}
@@ -1878,7 +1878,7 @@ namespace torneTec.PlatformObjects
 				m_STAInvoker.Call(delg);
 				return;
 			}
-			using (var cwc = new AutomationFlag(true))
+			using (new AutomationFlag(true))
 				ClearFlashApplicationMemory();
 			return;
 		}
@@ -1890,7 +1890,7 @@ namespace torneTec.PlatformObjects
 				m_STAInvoker.Call(delg);
 				return;
 			}
-			using (var cwc = new AutomationFlag(true))
+			using (new AutomationFlag(true))
 				ClearFlightRecorderMemory();
 			return;
 		}
@@ -1902,7 +1902,7 @@ namespace torneTec.PlatformObjects
 				m_STAInvoker.Call(delg);
 				return;
 			}
-			using (var cwc = new AutomationFlag(true))
+			using (new AutomationFlag(true))
 				ClearNonvolatileData();
 			return;
 		}
@@ -1914,7 +1914,7 @@ namespace torneTec.PlatformObjects
 				m_STAInvoker.Call(delg);
 				return;
 			}
-			using (var cwc = new AutomationFlag(true))
+			using (new AutomationFlag(true))
 				UploadFlightRecorderData();
 			return;
 		}
