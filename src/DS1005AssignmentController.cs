@@ -88,7 +88,7 @@ namespace torneTec.PlatformObjects
         {
             // Unlike IsMpDevice in the general settings, this lets errors through: a null or
             // non-bool property value throws here instead of giving false.
-            return (bool)((DeviceExtensionBase)this.m_DS1005Platform).GetPropertyValueFromDeviceProperty("IsMPSystemDevice");
+            return (bool)this.m_DS1005Platform.GetPropertyValueFromDeviceProperty("IsMPSystemDevice");
         }
     }
 }

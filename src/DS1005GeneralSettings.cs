@@ -47,11 +47,10 @@ namespace torneTec.PlatformObjects
             {
                 try
                 {
-                    // The cast selects the DeviceExtensionBase member. A missing property gives
-                    // null, and a failed lookup or a non-bool value throws, which is caught below;
-                    // both end up as false.
+                    // A missing property gives null, and a failed lookup or a non-bool value
+                    // throws, which is caught below; both end up as false.
                     object ismpsystemdevice =
-                        ((DeviceExtensionBase)this.m_platform).GetPropertyValueFromDeviceProperty("IsMPSystemDevice");
+                        this.m_platform.GetPropertyValueFromDeviceProperty("IsMPSystemDevice");
 
                     if ((ismpsystemdevice != null) && ((bool)ismpsystemdevice))
                     {
@@ -77,7 +76,7 @@ namespace torneTec.PlatformObjects
         {
             get
             {
-                if (((DeviceExtensionBase)this.m_platform).ConnectionState == ConnectionState.Connected)
+                if (this.m_platform.ConnectionState == ConnectionState.Connected)
                 {
                     return true;
                 }
