@@ -72,7 +72,7 @@ namespace torneTec.PlatformObjects
                     {
                         if ((!(value is string)) || (string)value == "-" || (string)value == "") // property not available
                         {
-                            value = IDS_DEFAULT_VALUE; ;
+                            value = IDS_DEFAULT_VALUE;
                         }
                     }
                     else
@@ -124,7 +124,7 @@ namespace torneTec.PlatformObjects
                     {
                         if ((!(value is string)) || (string)value == "-" || (string)value == "") // property not available
                         {
-                            value = IDS_DEFAULT_VALUE; ;
+                            value = IDS_DEFAULT_VALUE;
                         }
                     }
                     else
@@ -170,7 +170,7 @@ namespace torneTec.PlatformObjects
                     {
                         if ((!(value is string)) || (string)value == "-" || (string)value == "") // property not available
                         {
-                            value = IDS_DEFAULT_VALUE; ;
+                            value = IDS_DEFAULT_VALUE;
                         }
                     }
                     else
@@ -285,12 +285,10 @@ namespace torneTec.PlatformObjects
         /// </summary>
         private int GetByteInterpretation(string strRep)
         {
-            string val = strRep;
-
             // Expects exactly "<number> <unit>" separated by one space, e.g. "16 MByte". A text
             // without a space has no second element, so indexing it throws. The caller turns that
             // into the invalid-value COMException.
-            string[] sValues = val.Split(' ');
+            string[] sValues = strRep.Split(' ');
             int iVal = 0;
 
             // The placeholder "---" and any non-integer count fail here, so a missing or
